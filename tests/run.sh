@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds the program, then runs it under Mono as a user would, in a folder holding drive C: as a subfolder.
-cd "$(dirname "$0")/.." && dotnet build src -v q -nologo >/dev/null || exit 1
+cd "$(dirname "$0")/.." && dotnet build src -v q -nologo || exit 1
 exe=$PWD/src/bin/Debug/net48/ConsoleApplication1.exe pass=0 fail=0
 dir=$(mktemp -d) && trap 'rm -rf "$dir"' EXIT && cd "$dir"
 run() { out=$(temp=$dir/t MONO_IOMAP=all mono "$exe"); echo "$? $out $(find . | sort | tr '\n' ' ')"; }
