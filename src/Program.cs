@@ -15,6 +15,7 @@ namespace ConsoleApplication1
             if (Directory.Exists(Environment.GetEnvironmentVariable("temp") + "\\tmp_pic_file"))
             {
                 DirectoryInfo di = new DirectoryInfo(Environment.GetEnvironmentVariable("temp") + "\\tmp_pic_file");
+                bool failed = false;
                 foreach (FileInfo fi in di.GetFiles())
                 {
                     try
@@ -24,17 +25,20 @@ namespace ConsoleApplication1
                         newpath = newpath.Replace("_-_", "\\");
                         // Drive letter is the character just before "...". Example:
                         // "C..._-_Pics_-_a.jpg" gives "C:\Pics\a.jpg". A name without "..." throws
-                        // here and is skipped.
+                        // here and is reported.
                         newpath = fi.Name.Substring(fi.Name.IndexOf("...") - 1, 1) + ":" + newpath;
                         fi.CopyTo(newpath, true);
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Console.WriteLine("Could not copy " + fi.Name + ": " + ex.Message);
+                        failed = true;
                     }
                 }
-                // Deletes the folder with every file, including ones that failed to copy.
-                Directory.Delete(Environment.GetEnvironmentVariable("temp") + "\\tmp_pic_file", true);
+                // Deletes the folder only when every file was copied; else all stay for another run.
+                if (!failed)
+                    Directory.Delete(Environment.GetEnvironmentVariable("temp") + "\\tmp_pic_file", true);
             }
         }
     }
